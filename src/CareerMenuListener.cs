@@ -10,6 +10,7 @@ public class CareerMenuListener : MonoBehaviour {
 	public UISlider wcMatchprogress;
 	public UISlider wcLeaguaeProgress;
 	public UILabel totalKOteamsLabel;
+	public UILabel totalLeaguaeteamsLabel;
 	public UILabel wcTotalMatchesPlayedLabel;
 	public GameObject KoProgressWidget;
 	public GameObject WcProgressWidget;
@@ -40,8 +41,7 @@ public class CareerMenuListener : MonoBehaviour {
 		// 0.33.
 		float value3 = (float)(GameConstants.leaguaeMatchNumber - 1);
 		wcLeaguaeProgress.value = value3/9f;
-		// This writes the league count into the knockout label, replacing the text set above.
-		totalKOteamsLabel.text = string.Empty + (GameConstants.leaguaeMatchNumber- 1)+"/9";
+		totalLeaguaeteamsLabel.text = string.Empty + (GameConstants.leaguaeMatchNumber- 1)+"/9";
 
 		// The unlock flags are stored as integers, and only 1 counts as unlocked.
 		if (GameConstants.isKO_Unlocked () == 1) {
@@ -74,8 +74,6 @@ public class CareerMenuListener : MonoBehaviour {
 			Instantiate (Resources.Load ("Menus/SuddenDeathTournament"));
 			Destroy(transform.root.gameObject);
 		} else {
-			// The handler is added each time the dialog opens and removed only inside the handler,
-			// so closing the dialog without confirming leaves it attached.
 			MatchFeeDialogListener.AlertDialogConfirmButtonClicked += new MatchFeeDialogListener.OnClickEvent(KOUnlockMethodCalled);
 			MatchFeeDialogListener.descriptionText = string.Empty + GameConstants.suddenDeathTournamentEntryFees;
 			MatchFeeDialogListener.winningPrizeValue = string.Empty+ GameConstants.coinsToWinSuddenDeathTournament;

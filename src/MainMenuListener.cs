@@ -151,8 +151,6 @@ public class MainMenuListener : MonoBehaviour
 			Instantiate (Resources.Load ("Menus/SuddenDeathTournament"));
 			Destroy (transform.root.gameObject);
 		} else {
-			// The handler is added on every locked click and removed only after the confirm button
-			// fires; closing the dialog instead keeps it subscribed.
 			MatchFeeDialogListener.AlertDialogConfirmButtonClicked += new MatchFeeDialogListener.OnClickEvent (KOUnlockMethodCalled);
 			MatchFeeDialogListener.descriptionText = "" + GameConstants.suddenDeathTournamentEntryFees;
 			MatchFeeDialogListener.winningPrizeValue = "" + GameConstants.coinsToWinSuddenDeathTournament;

@@ -54,7 +54,7 @@ public class MoreGamesSlidingMenuManager : MonoBehaviour
 
     public void rateusButtonClicked()
     {
-        ControllerScript.hasUserRatedApp();
+        ControllerScript.userHasRatedApp();
         Application.OpenURL("https://play.google.com/store/apps/details?id=com.example.basketball.league");
     }
 
@@ -116,11 +116,7 @@ public class MoreGamesSlidingMenuManager : MonoBehaviour
         iTween.ScaleFrom(rateUsButton, iTween.Hash("x", 0, "y", 0, "z", 0, "Time", 0.6f, "isLocal", true, "ignoretimescale", true));
     }
 
-    /// <summary>
-    /// Unity calls OnDestroy with a capital O; a method named onDestroy is never called by the
-    /// engine.
-    /// </summary>
-    void onDestroy()
+    void OnDestroy()
     {
         if (Application.loadedLevelName.Equals("Football_Match"))
         {

@@ -28,9 +28,9 @@ public class PlayerAchievementsMenu : MonoBehaviour
         
         progressSlider.value = 0;
         
-        float totalMatchesWon = GameConstants.totalNumberOfMatchesWon();
+        float totalMatchesWon = ControllerScript.totalNumberOfMatchesWon();
         
-        float totalMatchesPlayed = GameConstants.totalNumberOfMatchesPlayed();
+        float totalMatchesPlayed = ControllerScript.totalNumberOfMatchesPlayed();
         
         // Guards against dividing by zero when no matches have been played.
         if (totalMatchesPlayed <= 0)
