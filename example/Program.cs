@@ -1,6 +1,6 @@
 // The start: does the engine's part for the main menu scene. It builds the objects that the main
-// menu looks up, sends the engine's messages, then presses each button named on the command line
-// and prints what the scene holds afterwards.
+// menu looks up, sends the engine's messages, then presses each button named on the command line,
+// while the main menu stands, and prints what the scene holds afterwards.
 using System;
 using System.Linq;
 using UnityEngine;
@@ -22,6 +22,7 @@ public class Program
     public static GameObject StartMainMenu()
     {
         Resources.assets["Uniforms/Uniform_1"] = new Texture2D(1, 1);
+        ((GameObject)Resources.Load("Menus/StoreMenu")).tag = "StoreMenu";
 
         GameObject ui = new GameObject("UI");
         ui.tag = "UI";
@@ -77,6 +78,11 @@ public class Program
 
         foreach (string button in args)
         {
+            if (GameObject.Find("MainMenu") == null)
+            {
+                Console.WriteLine("The main menu is gone: no more buttons are pressed.");
+                break;
+            }
             Console.WriteLine("> " + button);
             panel.SendMessage(button);
             string[] roots = UnityEngine.Object.FindObjectsOfType<GameObject>().Where(g => g.transform.parent == null).Select(g => g.name).ToArray();

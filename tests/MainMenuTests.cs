@@ -181,7 +181,6 @@ public class MainMenuTests : SceneTest
 	public void TutorialWithATeamTrainsAndLineUpAndStoreFollowTheirRules()
 	{
 		PlayerPrefs.SetString("MySelectedTeamName", "Brazil");
-		((GameObject)Resources.Load("Menus/StoreMenu")).tag = "StoreMenu";
 		MainMenuListener menu = Menu();
 		menu.storeButtonClicked();
 		menu.storeButtonClicked();
