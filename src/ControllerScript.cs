@@ -433,7 +433,7 @@ public class ControllerScript : MonoBehaviour
 			}
 			else  if(GameConstants.totalConsecutiveLoses == 3 || GameConstants.totalConsecutiveLoses == 6 )
 			{
-				GameConstants.managerAdvice= "Its been 3 defeats in a row, We have to change our strategy now";
+				GameConstants.managerAdvice= "Its been " + GameConstants.totalConsecutiveLoses + " defeats in a row, We have to change our strategy now";
 			}
 			else{
 				GameConstants.managerAdvice = "Train players to enhance their skills";

@@ -84,9 +84,12 @@ public class CoreLevels : MonoBehaviour {
 
             if (levelsArray[ControllerScript.team2].challengeType == "TimeLapse")
             {
-                // Success needs goals to equal matchGoal exactly while timeMatch is under 5399;
-                // with more goals than matchGoal neither this branch nor the failure branch fires.
-                if (goals == levelsArray[ControllerScript.team2].matchGoal&&timeMatch<5399)
+                // The goals count in the 15 minutes from the level's start time, so timeLimit is 899
+                // for a level that starts at 0 and 5399 for one that starts at 4500. Success needs
+                // goals to equal matchGoal exactly while timeMatch is under timeLimit; with more goals
+                // than matchGoal neither this branch nor the failure branch fires.
+                float timeLimit = levelsArray[ControllerScript.team2].startTime + 899;
+                if (goals == levelsArray[ControllerScript.team2].matchGoal&&timeMatch<timeLimit)
                 {
                     levelsArray[ControllerScript.team2].levelUnlocked = true;
                     levelsArray[ControllerScript.team2].isHalf = 2;
@@ -94,7 +97,7 @@ public class CoreLevels : MonoBehaviour {
                     Debug.Log("level unlocked");
                     Invoke("gameEndController", 3f);
                 }
-                else if (goals < levelsArray[ControllerScript.team2].matchGoal && timeMatch > 5399)
+                else if (goals < levelsArray[ControllerScript.team2].matchGoal && timeMatch > timeLimit)
                 {
                     Time.timeScale = 0;
                     // Clearing this flag stops the check from running again, so the dialog is

@@ -27,6 +27,7 @@ public class PlayerAchievementsMenu : MonoBehaviour
         isSoundEnabled = ControllerScript.isSoundOn();
         
         progressSlider.value = 0;
+        winRateLabel.text = percentageSliderLabel.text = "0%";
         
         float totalMatchesWon = ControllerScript.totalNumberOfMatchesWon();
         

@@ -53,6 +53,9 @@ public class editPlayerMenuListener : MonoBehaviour
 	private string shortTextures;
 	private string skinTextures;
 	private string tatoosTextures;
+	private int beardNo;
+	private int moustacheNo;
+	private int hairNo;
 
 	public Material OwnPlayerGlovesMaterial;
 	public Material OwnPlayerBodyMaterial;
@@ -100,6 +103,10 @@ public class editPlayerMenuListener : MonoBehaviour
 		shortTextures = GameConstants.getShorts ();
 		skinTextures = GameConstants.getSkin ();
 		tatoosTextures = GameConstants.getTattoo ();
+		// Beard, moustache and hair have no shared material, so the player is rebuilt from these.
+		beardNo = SetupMyPlayerScript.beardNo;
+		moustacheNo = SetupMyPlayerScript.moustacheNo;
+		hairNo = SetupMyPlayerScript.hairNo;
 
 		print("Skin Color: " + skinTextures);
 	}
@@ -232,8 +239,8 @@ public class editPlayerMenuListener : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Saves only when an item was clicked and reset was not used, since reset has already written
-	/// its default into GameConstants.
+	/// Saves only when an item was clicked and reset was not used after it, since reset has already
+	/// written its default into GameConstants.
 	/// </summary>
 	public void backButtonClicked()
 	{
@@ -304,6 +311,8 @@ public class editPlayerMenuListener : MonoBehaviour
 	public void ItemButtonClicked(GameObject buttonClicked)
 	{
 		buttonNumber = int.Parse(buttonClicked.name);
+		// A click after reset is a new choice, which back saves.
+		isResetButtonClicked = false;
 		if (customMenuState == customPlayerMenuState.BEARD_MENU)
 		{
 			currentItemPrice = itemsPriceMenu.beardPrice[buttonNumber-1];
@@ -401,14 +410,17 @@ public class editPlayerMenuListener : MonoBehaviour
         if (customMenuState == customPlayerMenuState.BEARD_MENU)
 		{
 			GameConstants.setBeard (beard);
+			SetupMyPlayerScript.beardNo = beardNo;
 		}
 		else if (customMenuState == customPlayerMenuState.MOUSTACHE_MENU)
 		{
 			GameConstants.setMoustache (moustache);
+			SetupMyPlayerScript.moustacheNo = moustacheNo;
 		}
 		else if (customMenuState == customPlayerMenuState.HAIR_MENU)
 		{
 			GameConstants.setHair (hair);
+			SetupMyPlayerScript.hairNo = hairNo;
 		}
 		else if(customMenuState == customPlayerMenuState.GLOVE_MENU)
 		{

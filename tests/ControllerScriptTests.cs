@@ -122,7 +122,7 @@ public class ControllerScriptTests : SceneTest
 			ControllerScript.lineUpMenuCalled();
 			advice[i] = GameConstants.managerAdvice.Substring(0, 12);
 		}
-		Assert.Equal(new[] { "Its a first ", "Its a worry ", "Its been 3 d", "Its a worry ", "Its a worry ", "Its been 3 d", "Train player" }, advice);
+		Assert.Equal(new[] { "Its a first ", "Its a worry ", "Its been 3 d", "Its a worry ", "Its a worry ", "Its been 6 d", "Train player" }, advice);
 		Assert.False(InScene("Header(Clone)"));
 		Assert.Equal(7, System.Array.FindAll(Object.FindObjectsOfType<GameObject>(), g => g.name == "PlayerLineUpMenu(Clone)").Length);
 	}

@@ -58,6 +58,17 @@ public class CoreLevelsTests : SceneTest
 	}
 
 	[Fact]
+	public void TimeLapseGoalsCountOnlyInTheLevelsFifteenMinutes()
+	{
+		CoreLevels levels = Match("America", 6, time: 1000);
+		levels.goals = 2;
+		Assert.False(Unlocked(levels));
+		levels = Match("America", 6, time: 800);
+		levels.goals = 2;
+		Assert.True(Unlocked(levels));
+	}
+
+	[Fact]
 	public void PassChallengeNeedsThePassesAndALocalGoal()
 	{
 		CoreLevels levels = Match("America", 5);

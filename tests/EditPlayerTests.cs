@@ -147,6 +147,12 @@ public class EditPlayerTests : SceneTest
 		menu.ItemButtonClicked(Obj("2"));
 		Application.LoadLevelAsync("Empty");
 		Assert.Same(Resources.Load("Textures/Gloves/gloves_4"), menu.OwnPlayerGlovesMaterial.mainTexture);
+
+		SetupMyPlayerScript.beardNo = 3;
+		menu = Open(State.BEARD_MENU);
+		menu.ItemButtonClicked(Obj("5"));
+		menu.cancelButtonClicked();
+		Assert.Equal(3, SetupMyPlayerScript.beardNo);
 	}
 
 	[Fact]
@@ -164,5 +170,11 @@ public class EditPlayerTests : SceneTest
 			menu.backButtonClicked();
 		}
 		Assert.Equal(new[] { "1", "", "0" }, new[] { GameConstants.getSkin(), GameConstants.getHair(), GameConstants.getTattoo() });
+
+		editPlayerMenuListener hair = Open(State.HAIR_MENU);
+		hair.defaultResetButtonClicked();
+		hair.ItemButtonClicked(Obj("5"));
+		hair.backButtonClicked();
+		Assert.Equal("Hair_5", GameConstants.getHair());
 	}
 }
