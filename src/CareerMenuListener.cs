@@ -23,24 +23,22 @@ public class CareerMenuListener : MonoBehaviour {
 		GameConstants.LoadSuddenDeathTournament ();
 		// The stored match number is the next match to play, so completed matches are one less;
 		// match 5 gives 4/8, a bar at 0.5.
-		float value1 = (float)(GameConstants.suddenDeathMatchNumber - 1);
-		KOMatchProgress.value = value1/8f;
+		KOMatchProgress.value = (GameConstants.suddenDeathMatchNumber - 1)/8f;
 		print ("KOMatchProgress.value: "+ KOMatchProgress.value);
 		totalKOteamsLabel.text = string.Empty + (GameConstants.suddenDeathMatchNumber- 1)+"/8";
 		
 		GameConstants.wcLoadtournamentStaticVariablesValue();
 		// Cup progress counts group and knockout matches together out of 5; 2 group plus 1
 		// knockout gives 3/5, a bar at 0.6.
-		float value2 = (float)(GameConstants.wcMatchNumber + GameConstants.wcknockoutMatch);
-		wcMatchprogress.value = value2/5f;
-		wcTotalMatchesPlayedLabel.text = value2.ToString("f0")+"/5";
+		float wcMatchesPlayed = GameConstants.wcMatchNumber + GameConstants.wcknockoutMatch;
+		wcMatchprogress.value = wcMatchesPlayed/5f;
+		wcTotalMatchesPlayedLabel.text = wcMatchesPlayed.ToString("f0")+"/5";
 
 
 		GameConstants.LoadleaguaeStaticVariablesValue ();
 		// League progress is the next match number minus one out of 9; match 4 gives 3/9, about
 		// 0.33.
-		float value3 = (float)(GameConstants.leaguaeMatchNumber - 1);
-		wcLeaguaeProgress.value = value3/9f;
+		wcLeaguaeProgress.value = (GameConstants.leaguaeMatchNumber - 1)/9f;
 		totalLeaguaeteamsLabel.text = string.Empty + (GameConstants.leaguaeMatchNumber- 1)+"/9";
 
 		// The unlock flags are stored as integers, and only 1 counts as unlocked.

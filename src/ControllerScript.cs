@@ -15,8 +15,8 @@ public class ControllerScript : MonoBehaviour
     public static string team1Name;
     public static string team2Name;
 
-    public static System.String myPlayerName = System.String.Empty;
-	public static System.String tournamentPlaayingTeam = System.String.Empty;
+    public static string myPlayerName = string.Empty;
+	public static string tournamentPlaayingTeam = string.Empty;
     public static bool isTorunament;
 
     public static bool isGameEnd = false;

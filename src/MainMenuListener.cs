@@ -39,7 +39,7 @@ public class MainMenuListener : MonoBehaviour
 	{
 		// The uniform texture is loaded from Resources by number, so a "Uniforms/Uniform_N" asset
 		// must exist for every colorType that can be stored.
-		playerMat.mainTexture= (Texture2D)(Instantiate(Resources.Load("Uniforms/Uniform_"+colorType))as Texture2D);
+		playerMat.mainTexture= Instantiate(Resources.Load("Uniforms/Uniform_"+colorType))as Texture2D;
 		GameConstants.setUniformNumber(colorType);
 	}
 	
@@ -73,12 +73,12 @@ public class MainMenuListener : MonoBehaviour
 			if (AdConstants.isfirstTime) {
 				AdConstants.isfirstTime = false;
 				AdConstants.currentState = AdConstants.States.OnBecomeActive;
-				GameObject.FindGameObjectWithTag ("UI").GetComponent<AdController> ().ChangeState ();
+				uiController.GetComponent<AdController> ().ChangeState ();
 
 			} else {
 
 				AdConstants.currentState = AdConstants.States.OnMainMenu;
-				GameObject.FindGameObjectWithTag ("UI").GetComponent<AdController> ().ChangeState ();
+				uiController.GetComponent<AdController> ().ChangeState ();
 			}
 
 		}
@@ -262,8 +262,7 @@ public class MainMenuListener : MonoBehaviour
 		if (challengeAccepted) {
 			// newDate is set in LateUpdate, so it holds the time of the last rendered frame, not
 			// the exact moment of the click.
-			string 	pldate = Convert.ToString (newDate);
-			PlayerPrefs.SetString ("PlayDate", pldate);
+			PlayerPrefs.SetString ("PlayDate", Convert.ToString (newDate));
 			remainingTime.text = "Challenge Accepted...";
 		}
 		
@@ -474,7 +473,7 @@ public class MainMenuListener : MonoBehaviour
 
     public void openThisGame ()
     {
-        Application.OpenURL("https://play.google.com/store/apps/details?id=com.example.soccer.manager");
+        Application.OpenURL("https://play.google.com/store/apps/details?id=" + AdConstants.packageName);
     }
 
     /// <summary>

@@ -44,7 +44,7 @@ public class PlayerAchievementsMenu : MonoBehaviour
         else
         {
             // Example: 7 wins from 20 played gives 35.
-            winPercentage = (float)totalMatchesWon / (float)totalMatchesPlayed * 100;
+            winPercentage = totalMatchesWon / totalMatchesPlayed * 100;
             totalMatchesWonLabel.text = "" + totalMatchesWon;
             totalMatchesPlayedLabel.text = "" + totalMatchesPlayed;
         }

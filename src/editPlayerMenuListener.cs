@@ -518,7 +518,7 @@ public class editPlayerMenuListener : MonoBehaviour
 		{
 			Destroy(itemPrices[buttonNumber - 1].gameObject.transform.parent.gameObject);
 			GameConstants.updateCoins(GameConstants.getCoins() - currentItemPrice);
-			GameConstants.unlockItem(key + "" + buttonNumber);
+			GameConstants.unlockItem(key + buttonNumber);
 			GameObject.FindGameObjectWithTag("Header").GetComponent<HeaderMenuListener>().updateCoins();
 			buyButtonWidget.SetActive(false);
 		}
@@ -544,7 +544,7 @@ public class editPlayerMenuListener : MonoBehaviour
 		buyButtonPriceLabel.text = "" + currentItemPrice;
 		
 		// Item 1 is the free default, so it never shows a buy button.
-		if (GameConstants.isItemUnlocked(key + "" + buttonNumber))
+		if (GameConstants.isItemUnlocked(key + buttonNumber))
 		{
 			buyButtonWidget.SetActive(false);
 		}
