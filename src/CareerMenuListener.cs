@@ -156,7 +156,7 @@ public class CareerMenuListener : MonoBehaviour {
 	/// <summary>
 	/// Same flow as the knockout unlock, using the league fee and the league levels menu.
 	/// </summary>
-	private void LeaguaeOUnlockMethodCalled(){
+	private void LeaguaeUnlockMethodCalled(){
 		if(GameConstants.getCoins() >= GameConstants.leaguaeEntryFees)
 		{
 			GameConstants.updateCoins(GameConstants.getCoins() - GameConstants.leaguaeEntryFees);
@@ -166,14 +166,14 @@ public class CareerMenuListener : MonoBehaviour {
 			GameModeManager.mode = GameModeManager.GameMode.LEAGUE;
 			Instantiate(Resources.Load ("Menus/LeaguaeLevelsMenu"));
 			Destroy (transform.root.gameObject);
-			MatchFeeDialogListener.AlertDialogConfirmButtonClicked -= new MatchFeeDialogListener.OnClickEvent(LeaguaeOUnlockMethodCalled);
+			MatchFeeDialogListener.AlertDialogConfirmButtonClicked -= new MatchFeeDialogListener.OnClickEvent(LeaguaeUnlockMethodCalled);
 		}
 		else
 		{
 			GameConstants.neededCoins = GameConstants.leaguaeEntryFees - GameConstants.getCoins();
 			InsufficientAmountDialogListener.descriptionText = "Insufficient Coins";
 			Instantiate (Resources.Load ("SubMenus/InsufficientAmoutDialog"));
-			MatchFeeDialogListener.AlertDialogConfirmButtonClicked -= new MatchFeeDialogListener.OnClickEvent(LeaguaeOUnlockMethodCalled);
+			MatchFeeDialogListener.AlertDialogConfirmButtonClicked -= new MatchFeeDialogListener.OnClickEvent(LeaguaeUnlockMethodCalled);
 		}
 	}
 	
@@ -184,7 +184,7 @@ public class CareerMenuListener : MonoBehaviour {
 			Instantiate (Resources.Load ("Menus/LeaguaeLevelsMenu"));
 			Destroy (transform.root.gameObject);
 		} else {
-			MatchFeeDialogListener.AlertDialogConfirmButtonClicked += new MatchFeeDialogListener.OnClickEvent(LeaguaeOUnlockMethodCalled);
+			MatchFeeDialogListener.AlertDialogConfirmButtonClicked += new MatchFeeDialogListener.OnClickEvent(LeaguaeUnlockMethodCalled);
 			MatchFeeDialogListener.descriptionText = string.Empty + GameConstants.leaguaeEntryFees;
 			MatchFeeDialogListener.winningPrizeValue = string.Empty+ GameConstants.coinsToWinLeaguae;
 			// The league reward is fixed text, not a configured value.

@@ -77,7 +77,7 @@ public class editPlayerMenuListener : MonoBehaviour
 	int buttonNumber;
 	int currentItemPrice;
 
-	GameObject homeButton;
+	GameObject header;
 
 	void Start()
 	{
@@ -90,8 +90,8 @@ public class editPlayerMenuListener : MonoBehaviour
 		buyButtonWidget.SetActive (false);
 		
 
-		homeButton = GameObject.FindGameObjectWithTag("Header");
-		homeButton.GetComponent<HeaderMenuListener>().disableHomeButton();
+		header = GameObject.FindGameObjectWithTag("Header");
+		header.GetComponent<HeaderMenuListener>().disableHomeButton();
 
 
 		//Set the current Skin
@@ -286,7 +286,7 @@ public class editPlayerMenuListener : MonoBehaviour
         isCancelButtonClicked = true;
 		Instantiate(Resources.Load("Menus/PlayerCustomizationMenu"));
 		//Restore the home button
-		homeButton.GetComponent<HeaderMenuListener>().enableHomeButton();
+		header.GetComponent<HeaderMenuListener>().enableHomeButton();
 		//Destroy Itself.
         Destroy(transform.root.gameObject);
 
@@ -450,7 +450,7 @@ public class editPlayerMenuListener : MonoBehaviour
 	  void exitButtonClicked()
      {
 		Instantiate(Resources.Load("Menus/PlayerCustomizationMenu"));
-		homeButton.GetComponent<HeaderMenuListener>().enableHomeButton();
+		header.GetComponent<HeaderMenuListener>().enableHomeButton();
 		Destroy(transform.root.gameObject);
      }
 
