@@ -68,7 +68,6 @@ public class CareerMenuListener : MonoBehaviour {
 	public void KnockOutButtonClicked(){
 		if (GameConstants.isKO_Unlocked () == 1) {
 			GameModeManager.mode = GameModeManager.GameMode.SUDDEN_DEATH;
-			GameModeManager.mode = GameModeManager.GameMode.SUDDEN_DEATH;
 			Instantiate (Resources.Load ("Menus/SuddenDeathTournament"));
 			Destroy(transform.root.gameObject);
 		} else {
@@ -93,7 +92,6 @@ public class CareerMenuListener : MonoBehaviour {
 			GameObject.FindGameObjectWithTag ("Header").GetComponent<HeaderMenuListener> ().updateCoins ();
 			GameConstants.koUnlock (1);
 			GameModeManager.mode = GameModeManager.GameMode.SUDDEN_DEATH;
-			GameModeManager.mode = GameModeManager.GameMode.SUDDEN_DEATH;
 			Instantiate (Resources.Load ("Menus/SuddenDeathTournament"));
 			// The competition menu is created before this menu's root is destroyed; after Destroy
 			// this object only lives until the end of the frame.
@@ -113,7 +111,6 @@ public class CareerMenuListener : MonoBehaviour {
 
 	public void ChampionShipButtonClicked(){
 		if (GameConstants.isWC_Unlocked () == 1) {
-			GameModeManager.mode = GameModeManager.GameMode.WORLDCUP;
 			GameModeManager.mode = GameModeManager.GameMode.WORLDCUP;
 			MenuManager.state = MenuManager.MenuState.WORLDCUP_MENU;
 			Instantiate (Resources.Load ("Menus/wcGroupStage"));
@@ -137,7 +134,6 @@ public class CareerMenuListener : MonoBehaviour {
 			GameConstants.updateCoins (GameConstants.getCoins () - GameConstants.wcTournamentEntryFees);
 			GameObject.FindGameObjectWithTag ("Header").GetComponent<HeaderMenuListener> ().updateCoins ();
 			GameConstants.wcUnlock (1);
-			GameModeManager.mode = GameModeManager.GameMode.WORLDCUP;
 			GameModeManager.mode = GameModeManager.GameMode.WORLDCUP;
 			MenuManager.state = MenuManager.MenuState.WORLDCUP_MENU;
 			Instantiate (Resources.Load ("Menus/wcGroupStage"));
@@ -163,7 +159,6 @@ public class CareerMenuListener : MonoBehaviour {
 			GameObject.FindGameObjectWithTag("Header").GetComponent<HeaderMenuListener>().updateCoins();
 			GameConstants.leaguaeUnlock(1);
 			GameModeManager.mode = GameModeManager.GameMode.LEAGUE;
-			GameModeManager.mode = GameModeManager.GameMode.LEAGUE;
 			Instantiate(Resources.Load ("Menus/LeaguaeLevelsMenu"));
 			Destroy (transform.root.gameObject);
 			MatchFeeDialogListener.AlertDialogConfirmButtonClicked -= new MatchFeeDialogListener.OnClickEvent(LeaguaeUnlockMethodCalled);
@@ -179,7 +174,6 @@ public class CareerMenuListener : MonoBehaviour {
 	
 	public void LeaguaeButtonClicked(){
 		if (GameConstants.isLeaguae_Unlocked () == 1) {
-			GameModeManager.mode = GameModeManager.GameMode.LEAGUE;
 			GameModeManager.mode = GameModeManager.GameMode.LEAGUE;
 			Instantiate (Resources.Load ("Menus/LeaguaeLevelsMenu"));
 			Destroy (transform.root.gameObject);

@@ -165,7 +165,6 @@ public class MainMenuListener : MonoBehaviour
 	{
 		GameConstants.leaguaeUnlock (1);
 		GameModeManager.mode = GameModeManager.GameMode.LEAGUE;
-		GameModeManager.mode = GameModeManager.GameMode.LEAGUE;		
 		Instantiate (Resources.Load ("Menus/LeaguaeLevelsMenu"));
 		Destroy (transform.root.gameObject);
 	}
@@ -225,7 +224,6 @@ public class MainMenuListener : MonoBehaviour
 	
 	public void careerButtonClicked ()
 	{
-		GameModeManager.mode = GameModeManager.GameMode.SUDDEN_DEATH;
 		GameModeManager.mode = GameModeManager.GameMode.TOURNAMENT;
 		Instantiate (Resources.Load ("Menus/CareerMenu"));
 		Destroy (transform.root.gameObject);
@@ -243,7 +241,6 @@ public class MainMenuListener : MonoBehaviour
 		GameModeManager.mode = GameModeManager.GameMode.QUICK_MATCH;
 		ControllerScript.isTorunament = false;
 		MenuManager.state = MenuManager.MenuState.FIGHT_MENU;
-		GameModeManager.mode = GameModeManager.GameMode.QUICK_MATCH;
 		Instantiate (Resources.Load ("SubMenus/VersusMenu3d"));
 		Destroy (transform.root.gameObject);
 	}

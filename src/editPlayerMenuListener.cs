@@ -120,7 +120,6 @@ public class editPlayerMenuListener : MonoBehaviour
 		PlayerHead = GameObject.FindGameObjectWithTag ("PlayerHead");
 		LeftHand = GameObject.FindGameObjectWithTag ("leftHand");
 		RightHand = GameObject.FindGameObjectWithTag ("rightHand");
-		PlayerHead = GameObject.FindGameObjectWithTag ("PlayerHead");
 		Player = GameObject.FindGameObjectWithTag ("MyPlayer");
 
 		//Based On the Menu instantiate the Sub Menu Prefab
